@@ -404,9 +404,9 @@ public class Manager : MonoBehaviour {
 		render_sort_num --;
 		panel_count ++;
 		
-		// Compares spawned panels, not cuts, with the best score; the popup appears once per scene
-		// and never on a first game with no saved best.
-		if (is_newrecord_anim == false && panel_count > best_score && best_score > 0) {
+		// Compares cuts with the best score; the popup appears once per scene and never on a first
+		// game with no saved best.
+		if (is_newrecord_anim == false && clear_count > best_score && best_score > 0) {
 			is_newrecord_anim = true;
 			
 			gameover_popup = (GameObject)Instantiate (Resources.Load ("Prefabs/new_record"));
