@@ -6,7 +6,7 @@ public class CameraUtil : MonoBehaviour {
         
         // Needs a Camera on this same object.
         Camera camera = this.gameObject.GetComponent<Camera>(); //実際のカメラをゲット
-        float y = focalLength(camera.fieldOfView, 0);
+        float y = focalLength(camera.fieldOfView, 1);
         Debug.LogError(camera.fieldOfView);
         camera.transform.position = new Vector3(transform.position.x, y, transform.position.z);
     }
