@@ -96,7 +96,8 @@ public static class Program {
 			foreach (Component c in go.GetComponents<Component> ()) {
 				if (!(c is Transform)) line += " " + c.GetType ().Name;
 			}
-			if (go.guiText) line += " \"" + go.guiText.text.Replace ("\n", "\\n") + "\"";
+			GUIText text = go.guiText;
+			if (text) line += string.Format (CultureInfo.InvariantCulture, " \"{0}\" size {1} offset ({2}, {3})", text.text.Replace ("\n", "\\n"), text.fontSize, text.pixelOffset.x, text.pixelOffset.y);
 			Console.WriteLine (line);
 		}
 	}
