@@ -46,13 +46,13 @@ namespace UnityEngine {
 			to_destroy.Clear ();
 			routines.Clear ();
 			AndroidJavaObject.calls.Clear ();
-			pending_level = null;
 			touching = was_touching = false;
 			touched = null;
 			Time.Reset ();
 			Screen.width = 600;
 			Screen.height = 1024;
-			Build (() => { scenes[scene] (); return null; });
+			pending_level = scene;
+			Load ();
 		}
 
 		// Runs the builder, then Awake on the scripts it made, their fields set as the editor would.
