@@ -213,6 +213,11 @@ public class Manager : MonoBehaviour {
 		// Subtracted every frame after the level value is set, so level 1 ends with 0.7 - 0.3 =
 		// 0.4 s.
 		set_panel_def_time -= 0.3f;
+		// Never below level 8's 0.05 s: from level 9 on, the value less 0.3 is 0 or below and a
+		// panel would come every frame.
+		if (set_panel_def_time < 0.05f) {
+			set_panel_def_time = 0.05f;
+		}
 		
 		if (Input.GetMouseButtonDown(0)) {
 		

@@ -132,6 +132,8 @@ public class GameplayTests {
 		Program.Wait (1.1f);
 		Assert.Null (GameObject.Find ("levelup(Clone)"));
 		Assert.True (SpawnFrames (manager) < level_one);
+		manager.level = 10;
+		Assert.InRange (SpawnFrames (manager), 3, 4);
 	}
 
 	[Fact]
