@@ -400,10 +400,10 @@ public class Manager : MonoBehaviour {
 		panel.name = string.Empty + panel_count;
 		
 		// Only the first panel starts cuttable; later ones are enabled one at a time by
-		// setTargetPanel.
-		if (panel_count == 1) {
+		// setTargetPanel, or here when the one before was cut before this one came.
+		if (panel_count == 1 || panel.name == target_obj_name) {
 			panel.GetComponent<BoxCollider2D>().enabled = true;
-			target_obj_name = "1";
+			target_obj_name = panel.name;
 		}
 		
 		render_sort_num --;
@@ -431,9 +431,11 @@ public class Manager : MonoBehaviour {
 		string target_name = string.Empty + _name;
 		GameObject target = GameObject.Find (target_name);
 		target_obj_name = target_name;
-		// The next panel must already exist; GameObject.Find returns null if it has not spawned
-		// yet.
-		target.GetComponent<BoxCollider2D>().enabled = true;
+		// GameObject.Find returns null if the next panel has not spawned yet; setPanel enables it
+		// then.
+		if (target) {
+			target.GetComponent<BoxCollider2D>().enabled = true;
+		}
 		
 		clear_count ++;
 		//レベルアップ	

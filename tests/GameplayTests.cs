@@ -23,13 +23,13 @@ public class GameplayTests {
 		return manager;
 	}
 
-	// Drags the target panel to its own side, or to the other, then waits for the next panel.
-	static void Swipe (Manager manager, bool own_side = true) {
+	// Drags the target panel to its own side, or to the other, then waits (for the next panel).
+	static void Swipe (Manager manager, bool own_side = true, float wait = 0.5f) {
 		GameObject panel = GameObject.Find (manager.target_obj_name);
 		bool left = panel.GetComponent<l_panel> () != null;
 		Vector3 p = panel.transform.position;
 		Program.Drag (p.x, p.y, left == own_side ? -1.5f : 1.5f, p.y);
-		Program.Wait (0.5f);
+		Program.Wait (wait);
 	}
 
 	// Frames from one new panel to the next.
@@ -80,6 +80,19 @@ public class GameplayTests {
 		Assert.Equal ("2", manager.target_obj_name);
 		Assert.True (GameObject.Find ("2").GetComponent<BoxCollider2D> ().enabled);
 		Assert.Equal ("1", manager.ScoreLbl.text);
+	}
+
+	[Fact]
+	public void CutBeforeTheNextPanelComesScoresAtOnceAndTheNextOneCanBeCut () {
+		Manager manager = Open (0);
+		Program.Tap (0, 0);
+		Swipe (manager, true, 0);
+		Assert.Null (GameObject.Find ("2"));
+		Assert.Null (GameObject.Find ("1"));
+		Assert.Equal (1, manager.clear_count);
+		Program.Wait (0.5f);
+		Swipe (manager);
+		Assert.Equal (2, manager.clear_count);
 	}
 
 	[Fact]
