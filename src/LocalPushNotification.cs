@@ -43,12 +43,12 @@ public class LocalPushNotification : MonoBehaviour
     /// </summary>
     public void RemoveAllLocalNotification()
     {
+#if UNITY_ANDROID
         if (nativeObj == null)
         {
             nativeObj = new AndroidJavaObject("com.kaopiz.localpush.AlarmReceiver");
         }
 
-#if UNITY_ANDROID
         Debug.LogError("Android:RemoveAllLocalNotification");
         nativeObj.CallStatic("RemoveAlarm", notificationID);
 #elif UNITY_IOS
@@ -72,11 +72,11 @@ public class LocalPushNotification : MonoBehaviour
         string pushText = LocalPushNotification.PUSH_TEXT;
         int reminderSeconds = 60 * 60 * 48; //48h
 
+#if UNITY_ANDROID
         if (nativeObj == null)
         {
             nativeObj = new AndroidJavaObject("com.kaopiz.localpush.AlarmReceiver");
         }
-#if UNITY_ANDROID
         Debug.LogError("CreateNotification:" + reminderSeconds);
         nativeObj.CallStatic("startAlarm", PRODUCT_NAME, PRODUCT_NAME, pushText, reminderSeconds, notificationID);
 #elif UNITY_IOS
