@@ -506,7 +506,7 @@ public class Manager : MonoBehaviour {
 			boo = true;
 			now_level_count = 400;
 			// After the last threshold there is no next one; setBar shows the full bar from level
-			// 11 on.
+			// 10 on.
 			next_level_count = 0;
 		}
 		
@@ -738,8 +738,8 @@ public class Manager : MonoBehaviour {
 		
 		
 		
-		// From level 11 the full bar is forced on and ignores the value worked out above.
-		if (level >= 11) {
+		// From level 10, the last, the full bar is forced on and ignores the value worked out above.
+		if (level >= 10) {
 			
 			Bar0.SetActiveRecursively(false);
 			Bar10.SetActiveRecursively(false);
