@@ -23,7 +23,7 @@ public class GameplayTests {
 		return manager;
 	}
 
-	// Drags the target panel to its own side, or to the other, then waits (for the next panel).
+	// Drags the target panel to its own side, or to the other, then waits (0.5 s: for the next panel).
 	static void Swipe (Manager manager, bool own_side = true, float wait = 0.5f) {
 		GameObject panel = GameObject.Find (manager.target_obj_name);
 		bool left = panel.GetComponent<l_panel> () != null;
