@@ -78,7 +78,7 @@ public class Manager : MonoBehaviour {
 	private int next_level_count = 10;
 	
 	// ヘルプ
-	private GameObject hot_to_obj;
+	private GameObject how_to_obj;
 	
 	
 	private GoogleAnalyticsV3 googleAnalytic;
@@ -116,9 +116,9 @@ public class Manager : MonoBehaviour {
 		
 		// Needs at least two AudioSources on this object: the first is the music and the second
 		// the break sound.
-		AudioSource[] ad = GetComponents<AudioSource>();
-		BGM = ad[0];
-		BREAK_SND = ad[1];
+		AudioSource[] audio_sources = GetComponents<AudioSource>();
+		BGM = audio_sources[0];
+		BREAK_SND = audio_sources[1];
 
 	}
 	void Start () {
@@ -129,8 +129,8 @@ public class Manager : MonoBehaviour {
 		best_score = PlayerPrefs.GetInt ("BestScore");
 		// Time stays stopped until the help screen is tapped.
 		Time.timeScale = 0;
-		hot_to_obj = (GameObject)Instantiate (Resources.Load ("Prefabs/how_to"));
-		hot_to_obj.transform.position = new Vector2 (0.0f, 1.0f);
+		how_to_obj = (GameObject)Instantiate (Resources.Load ("Prefabs/how_to"));
+		how_to_obj.transform.position = new Vector2 (0.0f, 1.0f);
 		
 		
 		is_help_view = true;
@@ -169,7 +169,7 @@ public class Manager : MonoBehaviour {
 		
 		
 		//パネルを生成
-		procSetPanlTimer ();
+		procSetPanelTimer ();
 		
 		
 		//スピードを改善
@@ -241,7 +241,7 @@ public class Manager : MonoBehaviour {
 					
 				case "how_to(Clone)" :
 					
-					Destroy (hot_to_obj);
+					Destroy (how_to_obj);
 					Time.timeScale = 1;
 					is_help_view = false;
 
@@ -310,7 +310,7 @@ public class Manager : MonoBehaviour {
 	}
 	
 	//パネル生成時間処理
-	private void procSetPanlTimer () {
+	private void procSetPanelTimer () {
 		set_panel_timer -= Time.deltaTime;
 		if (set_panel_timer <= 0.0f) {
 			setPanel();
@@ -426,9 +426,9 @@ public class Manager : MonoBehaviour {
 	public void setTargetPanel(string name) {
 		// Panel names are their spawn numbers, so the next one to cut is found by adding one to
 		// the name.
-		int _name = int.Parse (name);
-		_name ++;
-		string target_name = string.Empty + _name;
+		int _num = int.Parse (name);
+		_num ++;
+		string target_name = string.Empty + _num;
 		GameObject target = GameObject.Find (target_name);
 		target_obj_name = target_name;
 		// GameObject.Find returns null if the next panel has not spawned yet; setPanel enables it
@@ -440,77 +440,77 @@ public class Manager : MonoBehaviour {
 		clear_count ++;
 		//レベルアップ	
 		
-		bool boo = false;
+		bool is_level_up = false;
 		
 		// Level rises at 10, 20, 30, 40, 80, 120, 160, 200 and 400 clears; only exact matches
 		// count, since clear_count goes up by one.
 		if (clear_count == 10) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 10;
 			next_level_count = 20;
 		}
 		else if (clear_count == 20) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 20;
 			next_level_count = 30;
 		}
 		else if (clear_count == 30) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 30;
 			next_level_count = 40;
 		}
 		else if (clear_count == 40) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 40;
 			next_level_count = 80;
 		}
 		else if (clear_count == 80) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 80;
 			next_level_count = 120;
 		}
 		else if (clear_count == 120) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 120;
 			next_level_count = 160;
 		}
 		else if (clear_count == 160) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 160;
 			next_level_count = 200;
 		}
 		else if (clear_count == 200) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 200;
 			next_level_count = 400;
 		}
 		else if (clear_count == 400) 
 		{
 			level ++;
-			boo = true;
+			is_level_up = true;
 			now_level_count = 400;
 			// After the last threshold there is no next one; setBar shows the full bar from level
 			// 10 on.
 			next_level_count = 0;
 		}
 		
-		if (boo) {
+		if (is_level_up) {
 			gameover_popup = (GameObject)Instantiate (Resources.Load ("Prefabs/levelup"));
 			gameover_popup.transform.position = new Vector2 (0.0f, 6.0f);
 			
