@@ -17,8 +17,8 @@ public class l_panel : MonoBehaviour {
 
     float level_value;
     float panel_view_pos;
-    UnityEngine.Vector3 screenPoint;
-    UnityEngine.Vector3 offset;
+    Vector3 screenPoint;
+    Vector3 offset;
 
     bool is_target_panel = false;
     bool isCheckTarget = false;
@@ -32,7 +32,7 @@ public class l_panel : MonoBehaviour {
 	void Update () {
 
         // While time is stopped (timeScale 0) the panel neither moves, grows nor is judged.
-        if (UnityEngine.Time.timeScale == 0)
+        if (Time.timeScale == 0)
         {
             return;
         }
@@ -199,7 +199,7 @@ public class l_panel : MonoBehaviour {
     void OnMouseDown()
     {
         Debug.LogError("OnMouseDown");
-        if (UnityEngine.Time.timeScale == 0)
+        if (Time.timeScale == 0)
         {
             return;
         }
@@ -216,7 +216,7 @@ public class l_panel : MonoBehaviour {
     void OnMouseDrag()
     {
 
-        if (UnityEngine.Time.timeScale == 0)
+        if (Time.timeScale == 0)
         {
             return;
         }
@@ -225,11 +225,11 @@ public class l_panel : MonoBehaviour {
         {
 
             var tapPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-            var mousePosInWorldCoodinates = Camera.main.ScreenToWorldPoint(tapPoint) + offset;
+            var mousePosInWorldCoordinates = Camera.main.ScreenToWorldPoint(tapPoint) + offset;
             // Only x follows the finger; y stays at the value from the last Update, so the panel
             // keeps sinking while dragged.
-            mousePosInWorldCoodinates.y = pos.y;
-            transform.position = mousePosInWorldCoodinates;
+            mousePosInWorldCoordinates.y = pos.y;
+            transform.position = mousePosInWorldCoordinates;
         }
 
     }

@@ -17,8 +17,8 @@ public class r_panel : MonoBehaviour
 
     float level_value;
     float panel_view_pos;
-    UnityEngine.Vector3 screenPoint;
-    UnityEngine.Vector3 offset;
+    Vector3 screenPoint;
+    Vector3 offset;
 
     bool is_target_panel = false;
     bool isCheckTarget = false;
@@ -35,7 +35,7 @@ public class r_panel : MonoBehaviour
     {
 
         // While time is stopped (timeScale 0) the panel neither moves, grows nor is judged.
-        if (UnityEngine.Time.timeScale == 0)
+        if (Time.timeScale == 0)
         {
             return;
         }
@@ -203,7 +203,7 @@ public class r_panel : MonoBehaviour
 
     void OnMouseDown()
     {
-        if (UnityEngine.Time.timeScale == 0)
+        if (Time.timeScale == 0)
         {
             return;
         }
@@ -220,7 +220,7 @@ public class r_panel : MonoBehaviour
     void OnMouseDrag()
     {
 
-        if (UnityEngine.Time.timeScale == 0)
+        if (Time.timeScale == 0)
         {
             return;
         }
@@ -229,11 +229,11 @@ public class r_panel : MonoBehaviour
         {
 
             var tapPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-            var mousePosInWorldCoodinates = Camera.main.ScreenToWorldPoint(tapPoint) + offset;
+            var mousePosInWorldCoordinates = Camera.main.ScreenToWorldPoint(tapPoint) + offset;
             // Only x follows the finger; y stays at the value from the last Update, so the panel
             // keeps sinking while dragged.
-            mousePosInWorldCoodinates.y = pos.y;
-            transform.position = mousePosInWorldCoodinates;
+            mousePosInWorldCoordinates.y = pos.y;
+            transform.position = mousePosInWorldCoordinates;
         }
 
     }
