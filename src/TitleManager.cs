@@ -15,7 +15,7 @@ public class TitleManager : MonoBehaviour
 
         // GoogleAnalyticsManager.instance must already exist when this scene starts.
         googleAnalytic = GoogleAnalyticsManager.instance.googleAnalytics;
-        startTime = UnityEngine.Time.time;
+        startTime = Time.time;
         googleAnalytic.LogScreen("Title");
     }
     
@@ -27,11 +27,11 @@ public class TitleManager : MonoBehaviour
         {
             //位置を取得
             Vector3 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Collider2D collition2d = Physics2D.OverlapPoint(tapPoint);
+            Collider2D collider2d = Physics2D.OverlapPoint(tapPoint);
             //オブジェクトに触れていたら
-            if (collition2d)
+            if (collider2d)
             {
-                GameObject obj = collition2d.transform.gameObject;
+                GameObject obj = collider2d.transform.gameObject;
                 //名前毎に処理を分ける
                 switch (obj.name)
                 {
@@ -48,10 +48,10 @@ public class TitleManager : MonoBehaviour
     void OnDestroy()
     {
         // Seconds spent on the title screen, rounded half away from zero: 12.5 s is logged as 13.
-        long num = (long)Math.Round(UnityEngine.Time.time - startTime, MidpointRounding.AwayFromZero);
+        long time = (long)Math.Round(Time.time - startTime, MidpointRounding.AwayFromZero);
         // Skipped when Start never assigned the tracker.
         if(googleAnalytic != null)
-            googleAnalytic.LogTiming("Stay", num , "Title", "Title");
+            googleAnalytic.LogTiming("Stay", time, "Title", "Title");
     }
 
 
