@@ -9,9 +9,9 @@ public class DomobController : MonoBehaviour {
 	string InterstitialPPID = "YOUR_INTERSTITIAL_PPID";
 	string InlinePPID = "YOUR_INLINE_PPID";
 	
-	string  INTERSITIAL_SIZE_300X250 = "300x250";
-	string  INTERSITIAL_SIZE_600X500 = "600x500"; 
-	string INTERSITIAL_SIZE_FULL_SCREEN;
+	string  INTERSTITIAL_SIZE_300X250 = "300x250";
+	string  INTERSTITIAL_SIZE_600X500 = "600x500"; 
+	string INTERSTITIAL_SIZE_FULL_SCREEN;
 	string 	INLINE_SIZE_300X250 = "300x250"; 
 	string 	INLINE_SIZE_320X50 = "320x50"; 
 	string 	INLINE_SIZE_600X94 = "600x94"; 
@@ -78,7 +78,7 @@ public class DomobController : MonoBehaviour {
 	
 		// Same positional order as the banner but with no location; the interstitial is only
 		// loaded here and shown later.
-		string[] stringArray = { PUBLISHER_ID, InterstitialPPID, INTERSITIAL_SIZE_300X250 };
+		string[] stringArray = { PUBLISHER_ID, InterstitialPPID, INTERSTITIAL_SIZE_300X250 };
 			
 		obj.Call("addInterstitialAd",stringArray);
 	
