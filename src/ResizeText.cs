@@ -13,12 +13,11 @@ public class ResizeText : UnityEngine.MonoBehaviour
     {
 
         //位置調整に使うフォントサイズを保存基準は（1024＊576）480横
-        fixFontSize = base.guiText.fontSize;
-        fixFontSize = base.guiText.fontSize;
+        fixFontSize = guiText.fontSize;
         //ゲームのピクセルオフセットの値を保存
-        pixX = base.guiText.pixelOffset.x;
+        pixX = guiText.pixelOffset.x;
         // Base values are kept so each resize starts from them and never compounds.
-        pixY = base.guiText.pixelOffset.y;
+        pixY = guiText.pixelOffset.y;
 
 
 
@@ -37,19 +36,17 @@ public class ResizeText : UnityEngine.MonoBehaviour
         int pixOffsetY;
 
         //指定サイズの幅と高さ実際の画面の幅と高さ
-        float fixW = UnityEngine.Screen.width;
-        float fixH = UnityEngine.Screen.height;
+        float scrW = UnityEngine.Screen.width;
+        float scrH = UnityEngine.Screen.height;
 
-        //表示される画面のアスペクトを計算
-        float scrAspect = fixW / fixH;
         // Percent of the 600 reference width: 1200 pixels wide gives 200, doubling font size and
         // offsets.
-        float radW = 100.0f / (fixWidth / fixW);
-        float radH = 100.0f / (fixHeight / fixH);
+        float radW = 100.0f / (fixWidth / scrW);
+        float radH = 100.0f / (fixHeight / scrH);
         float zoomSize;
 
         // Portrait scales by width, landscape or square by height against 1024.
-        if (fixW < fixH)
+        if (scrW < scrH)
         {
             zoomSize = radW * corTall;
         }
@@ -66,7 +63,7 @@ public class ResizeText : UnityEngine.MonoBehaviour
         pixOffsetY = (int)(pixY * (zoomSize / 100));
 
         //関数を用いるためにプロパティにセット
-        base.guiText.fontSize = fontSize;
-        base.guiText.pixelOffset = new UnityEngine.Vector2((float)pixOffsetX, (float)pixOffsetY);
+        guiText.fontSize = fontSize;
+        guiText.pixelOffset = new UnityEngine.Vector2(pixOffsetX, pixOffsetY);
     }
 }
