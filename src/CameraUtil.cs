@@ -20,7 +20,7 @@ public class CameraUtil : MonoBehaviour {
         var rad = (fov / 2) * Mathf.Deg2Rad;
         var y = 0.5f / (Mathf.Tan(rad) / aperture);
         // Scaled by height over width: a 1080x1920 portrait screen multiplies by about 1.78.
-        y = y * ((float)Screen.height / (float)Screen.width);
+        y = y * ((float)Screen.height / Screen.width);
         return y;
     }
 }
